@@ -1,0 +1,44 @@
+namespace DaldaVan
+{
+	using System;
+	using System.Diagnostics;
+
+	// Runs the installer and notifies MainWindow when done
+	class RunInstall
+	{
+		MainWindow m_parent;
+		Download m_d;
+		Process m_process;
+		string m_strCommandLine;
+
+		public RunInstall(MainWindow parent, Download d, string strCommandLine, ref string strLanguage) {
+			m_parent = parent;
+			m_d = d; 
+			m_strCommandLine = strCommandLine;
+
+			string strDownloadLanguage = ",DOWNLOAD_LANGUAGE=\"" + (strLanguage ?? "").Replace("\"", "") + "\"";
+			m_strCommandLine = m_strCommandLine + strDownloadLanguage;
+		}
+
+		public void Run ()
+		{
+			m_process = new Process();
+			m_process.EnableRaisingEvents = true;
+			m_process.Exited += new System.EventHandler(p_Exited);
+			m_process.StartInfo.FileName = m_d.PathOnDisk;
+			m_process.StartInfo.Arguments = m_strCommandLine;
+            m_process.Start();
+		}
+
+		void p_Exited(object sender, EventArgs e)
+		{
+			if (m_parent.InvokeRequired)
+				m_parent.Invoke(new EventHandler(p_Exited), sender, e);
+			else
+			{
+				m_parent.InstallComplete(m_process.ExitCode == 0);
+				m_process = null;
+			}
+		}
+	}
+}
