@@ -186,7 +186,6 @@ namespace DaldaVan
             this.linkLabel_Finish.TabIndex = 0;
             this.linkLabel_Finish.TabStop = true;
             this.linkLabel_Finish.Text = "A finish (Finnish?) message goes here.";
-            this.linkLabel_Finish.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.LinkLabel_LinkClicked);
             // 
             // checkBox_RunDalladex
             // 
