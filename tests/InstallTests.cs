@@ -78,6 +78,9 @@ namespace DaldaVan.Tests
             cancel.PerformClick();
             Assert.True(OptionPage(w));
             Assert.Equal("Exit", cancel.Text);
+            Find<Button>(w, "button_Go").PerformClick();    // a cancelled download starts anew
+            Assert.True(Pump(() => Server.Requests("c.exe") == 2));
+            cancel.PerformClick();
             cancel.PerformClick();
             Assert.True(w.IsDisposed);
         }
