@@ -11,9 +11,9 @@ namespace DaldaVan.Tests
         static readonly string TempA = Path.Combine(Path.GetTempPath(), "a.exe");
         static readonly string TempB = Path.Combine(Path.GetTempPath(), "b.exe");
 
-        MainWindow Next(string content, int option = 0, int language = 0)
+        // Chooses an option and a language on the option page and presses Next.
+        static MainWindow Next(MainWindow w, int option = 0, int language = 0)
         {
-            var w = Open(content);
             Find<TableLayoutPanel>(w, "tableLayoutPanel1").Controls.OfType<RadioButton>().ElementAt(option).Checked = true;
             Find<ComboBox>(w, "langComboBox").SelectedIndex = language;
             Find<Button>(w, "button_Go").PerformClick();
@@ -24,7 +24,7 @@ namespace DaldaVan.Tests
         [Fact]
         public void NextDownloadsAndRunsEachFileInOrderThenFinishes()
         {
-            var w = Next(Ini(), 0, 1);
+            var w = Next(Open(Ini()), 0, 1);
             Assert.True(Pump(() => FinishPage(w)));
             Assert.Equal(new[] { TempA + " /S,DOWNLOAD_LANGUAGE=Deutsch", TempB + " ,DOWNLOAD_LANGUAGE=Deutsch" }, Log());
             Assert.Equal("Finish", Find<Button>(w, "button_Go").Text);
@@ -36,7 +36,7 @@ namespace DaldaVan.Tests
         {
             Directory.CreateDirectory(Path.Combine(Dir, "installers"));
             File.WriteAllBytes(Path.Combine(Dir, "installers", "b.exe"), Installer);
-            var w = Next(Ini());
+            var w = Next(Open(Ini()));
             Assert.True(Pump(() => FinishPage(w)));
             Assert.Contains("installers", Log()[1]);
             Assert.Equal(0, Server.Requests("b.exe"));
@@ -49,8 +49,7 @@ namespace DaldaVan.Tests
             Assert.True(Pump(() => File.Exists(TempA) && new FileInfo(TempA).Length == Installer.Length));
             Pump(() => false, 500);
             Assert.Equal(0, Server.Requests("b.exe"));
-            Find<TableLayoutPanel>(w, "tableLayoutPanel1").Controls.OfType<RadioButton>().Last().Checked = true;
-            Find<Button>(w, "button_Go").PerformClick();
+            Next(w, 1);
             Assert.True(Pump(() => FinishPage(w)));
             Assert.Equal(1, Server.Requests("a.exe"));
         }
@@ -61,7 +60,7 @@ namespace DaldaVan.Tests
             Server.Status = name => 404;
             Answers.Enqueue(DialogResult.Yes);
             Answers.Enqueue(DialogResult.No);
-            var w = Next(Ini("Option1=Only\nOption1URL1=" + Url("c.exe")));
+            var w = Next(Open(Ini("Option1=Only\nOption1URL1=" + Url("c.exe"))));
             Assert.True(Pump(() => Boxes.Count == 2 && OptionPage(w)));
             Assert.All(Boxes, b => Assert.Contains("Do you want to retry?", b));
             Assert.Equal(2, Server.Requests("c.exe"));
@@ -71,7 +70,7 @@ namespace DaldaVan.Tests
         public void CancelDuringADownloadGoesBackAndThenExits()
         {
             Server.Status = name => { Server.Released.WaitOne(); return 200; };
-            var w = Next(Ini("Option1=Only\nOption1URL1=" + Url("c.exe")));
+            var w = Next(Open(Ini("Option1=Only\nOption1URL1=" + Url("c.exe"))));
             var cancel = Find<Button>(w, "button_Cancel");
             Assert.True(Pump(() => Server.Requests("c.exe") == 1));
             Assert.StartsWith("Downloading c.exe (1 of 1)", Find<Label>(w, "label_Downloading").Text);
@@ -88,7 +87,7 @@ namespace DaldaVan.Tests
         [Fact]
         public void AnInstallerThatFailsBringsBackTheOptionPage()
         {
-            var w = Next(Ini("Option1=Only\nOption1URL1=" + Url("c.exe") + "\nOption1URL1CmdLine=FAIL"));
+            var w = Next(Open(Ini("Option1=Only\nOption1URL1=" + Url("c.exe") + "\nOption1URL1CmdLine=FAIL")));
             Assert.True(Pump(() => Log().Length == 1 && OptionPage(w)));
             Assert.False(FinishPage(w));
         }
@@ -98,7 +97,7 @@ namespace DaldaVan.Tests
         [InlineData(false)]
         public void FinishStartsTheInstalledProgramFoundInTheRegistry(bool registered)
         {
-            var w = Next(Ini(), 1);
+            var w = Next(Open(Ini()), 1);
             Assert.True(Pump(() => FinishPage(w)));
             if (!registered)
                 Registry.CurrentUser.OpenSubKey(@"Software\SRC\Dalladex", true).DeleteValue("LastInstallDir");
