@@ -343,9 +343,12 @@ namespace DaldaVan
                     outputFile.WriteLine("Del \"" + m_strStubExe + "\"");
                 }
                 StringBuilder command = new StringBuilder("/C " + batchFile + " & Del " + batchFile);
-                foreach (var download in m_downloads)
+                if (m_downloads != null)
                 {
-                    command.Append(" & Del \"" + download.Value.PathOnDisk + "\"");
+                    foreach (var download in m_downloads)
+                    {
+                        command.Append(" & Del \"" + download.Value.PathOnDisk + "\"");
+                    }
                 }
 
                 ProcessStartInfo info = new ProcessStartInfo()
@@ -442,8 +445,10 @@ namespace DaldaVan
                         d.Start();
                         m_stopwatch.Start();
                     }
-                    catch (Win32Exception)
+                    catch (Win32Exception x)
                     {
+                        MessageBox.Show(this, x.Message, m_strAppName);
+                        button_Cancel_Click(null, null);
                     }
 
                 }

@@ -33,10 +33,11 @@ namespace DaldaVan
 		void p_Exited(object sender, EventArgs e)
 		{
 			if (m_parent.InvokeRequired)
-				m_parent.Invoke(new EventHandler(p_Exited), sender, e);
+				m_parent.BeginInvoke(new EventHandler(p_Exited), sender, e);
 			else
 			{
 				m_parent.InstallComplete(m_process.ExitCode == 0);
+				m_process.Dispose();
 				m_process = null;
 			}
 		}

@@ -1,3 +1,5 @@
+using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -114,14 +116,24 @@ namespace DaldaVan.Tests
             }
         }
 
+        // A cmd.exe on PATH that logs what it is handed, as Mono splits it into arguments.
         [Fact]
         public void ClosingDeletesTheDownloadsAndScriptsTheStubsDeletion()
         {
+            File.WriteAllText("cmd.exe", "#!/bin/sh\necho \"$@\" >> cmd.log\n");
+            Process.Start("chmod", "+x cmd.exe").WaitForExit();
+            Environment.SetEnvironmentVariable("PATH", Dir + ":" + Environment.GetEnvironmentVariable("PATH"));
             var w = Open(Ini());
             Assert.True(Pump(() => File.Exists(TempA)));
             w.Close();
             Assert.False(File.Exists(TempA));
             Assert.Equal("Del \"" + Path.Combine(Dir, "Downloader.exe") + "\"", File.ReadAllLines(Path.Combine(Dir, "BatchScript.bat")).Last());
+            Assert.True(Pump(() => File.Exists("cmd.log")));
+            Assert.StartsWith("/C BatchScript.bat & Del BatchScript.bat & Del " + TempA, File.ReadAllText("cmd.log"));
+
+            var failed = Open("No INI here");    // a window whose INI failed to load has no downloads
+            Assert.True(Pump(() => failed.IsDisposed));
+            Assert.True(Pump(() => File.ReadAllLines("cmd.log").Contains("/C BatchScript.bat & Del BatchScript.bat")));
         }
     }
 }
