@@ -122,18 +122,20 @@ namespace DaldaVan.Tests
         {
             File.WriteAllText("cmd.exe", "#!/bin/sh\necho \"$@\" >> cmd.log\n");
             Process.Start("chmod", "+x cmd.exe").WaitForExit();
-            Environment.SetEnvironmentVariable("PATH", Dir + ":" + Environment.GetEnvironmentVariable("PATH"));
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", Dir + ":" + path);
             var w = Open(Ini());
             Assert.True(Pump(() => File.Exists(TempA)));
             w.Close();
             Assert.False(File.Exists(TempA));
             Assert.Equal("Del \"" + Path.Combine(Dir, "Downloader.exe") + "\"", File.ReadAllLines(Path.Combine(Dir, "BatchScript.bat")).Last());
-            Assert.True(Pump(() => File.Exists("cmd.log")));
+            Assert.True(Pump(() => File.Exists("cmd.log") && File.ReadAllText("cmd.log").EndsWith("\n")));
             Assert.StartsWith("/C BatchScript.bat & Del BatchScript.bat & Del " + TempA, File.ReadAllText("cmd.log"));
 
             var failed = Open("No INI here");    // a window whose INI failed to load has no downloads
             Assert.True(Pump(() => failed.IsDisposed));
             Assert.True(Pump(() => File.ReadAllLines("cmd.log").Contains("/C BatchScript.bat & Del BatchScript.bat")));
+            Environment.SetEnvironmentVariable("PATH", path);
         }
     }
 }
