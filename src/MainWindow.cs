@@ -283,7 +283,7 @@ namespace DaldaVan
                 Location = new Point(Location.X + e.X - m_dragOriginPoint.X, Location.Y + e.Y - m_dragOriginPoint.Y);
         }
 
-        private void button_Cancel_Click(object bitbucket1, EventArgs bitbucket2)
+        private void button_Cancel_Click(object sender, EventArgs e)
         {
             if (m_bRunInProgress)
             {
