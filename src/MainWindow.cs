@@ -21,9 +21,7 @@ namespace DaldaVan
         {
             try
             {
-                var a = GetType().Assembly.GetManifestResourceStream(imagename);
-                var i = Image.FromStream(a);
-                return i;
+                return Image.FromStream(GetType().Assembly.GetManifestResourceStream(imagename));
             }
             catch
             {
