@@ -515,7 +515,7 @@ namespace DaldaVan
             m_bRunInProgress = true;
             button_Cancel.Enabled = false;
             WindowState = FormWindowState.Minimized;
-            new RunInstall(this, d, u.m_strCmdLine, ref m_strLanguage).Run();
+            new RunInstall(this, d, u.m_strCmdLine, m_strLanguage).Run();
         }
 
         internal void InstallComplete(bool bSuccess)

@@ -7,13 +7,13 @@ namespace DaldaVan
 	class RunInstall
 	{
 		MainWindow m_parent;
-		Download m_d;
+		Download m_download;
 		Process m_process;
 		string m_strCommandLine;
 
-		public RunInstall(MainWindow parent, Download d, string strCommandLine, ref string strLanguage) {
+		public RunInstall(MainWindow parent, Download download, string strCommandLine, string strLanguage) {
 			m_parent = parent;
-			m_d = d; 
+			m_download = download;
 			m_strCommandLine = strCommandLine;
 
 			string strDownloadLanguage = ",DOWNLOAD_LANGUAGE=\"" + (strLanguage ?? "").Replace("\"", "") + "\"";
@@ -24,16 +24,16 @@ namespace DaldaVan
 		{
 			m_process = new Process();
 			m_process.EnableRaisingEvents = true;
-			m_process.Exited += new System.EventHandler(p_Exited);
-			m_process.StartInfo.FileName = m_d.PathOnDisk;
+			m_process.Exited += new System.EventHandler(m_process_Exited);
+			m_process.StartInfo.FileName = m_download.PathOnDisk;
 			m_process.StartInfo.Arguments = m_strCommandLine;
             m_process.Start();
 		}
 
-		void p_Exited(object sender, EventArgs e)
+		void m_process_Exited(object sender, EventArgs e)
 		{
 			if (m_parent.InvokeRequired)
-				m_parent.BeginInvoke(new EventHandler(p_Exited), sender, e);
+				m_parent.BeginInvoke(new EventHandler(m_process_Exited), sender, e);
 			else
 			{
 				m_parent.InstallComplete(m_process.ExitCode == 0);
