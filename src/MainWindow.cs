@@ -96,10 +96,10 @@ namespace DaldaVan
             }
         }
 
-        private string GetIni(string strValue)
+        private string GetIni(string strKey)
         {
-            if (m_ini.ContainsKey(strValue))
-                return m_ini[strValue];
+            if (m_ini.ContainsKey(strKey))
+                return m_ini[strKey];
             return "";
         }
 
@@ -219,8 +219,8 @@ namespace DaldaVan
                 {
                     if (nIniEnd < 0)
                         throw new Exception(";ADI-end---- not present in INI");
-                    var s = Encoding.UTF8.GetString(data, n, nIniEnd - n).Split('\n');
-                    foreach (var line in s)
+                    var lines = Encoding.UTF8.GetString(data, n, nIniEnd - n).Split('\n');
+                    foreach (var line in lines)
                     {
                         var trimmed = line.Trim();
                         if (trimmed.Length == 0 || trimmed[0] == ';')
@@ -373,17 +373,17 @@ namespace DaldaVan
                     if (checkBox_RunDalladex.Checked)
                     {
 
-                        string strDirectory = "";
+                        string strGuiExe = "";
                         object o = Registry.GetValue(@"HKEY_CURRENT_USER\Software\SRC\Dalladex", "LastInstallDir", "");
                         if (o != null)
-                            strDirectory = Path.Combine(o.ToString(), "DalladexGui.exe");
-                        if (string.IsNullOrEmpty(strDirectory) || !File.Exists(strDirectory))
+                            strGuiExe = Path.Combine(o.ToString(), "DalladexGui.exe");
+                        if (string.IsNullOrEmpty(strGuiExe) || !File.Exists(strGuiExe))
                         {
                             o = Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\WOW6432Node\SRC\Dalladex", "LastInstallDir", "");
                             if (o != null)
-                                strDirectory = Path.Combine(o.ToString(), "DalladexGui.exe");
+                                strGuiExe = Path.Combine(o.ToString(), "DalladexGui.exe");
                         }
-                        Process.Start(strDirectory);
+                        Process.Start(strGuiExe);
                     }
                     Close();
 
